@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Counts touches that begin over a 2D collider and shows the total on CountLabel.
+/// </summary>
+public class TestTouch : MonoBehaviour
+{
+	public UILabel	CountLabel;
+	public Camera	mCamera;
+	int Count_	=	0;
+	// Use this for initialization
+	void Start ()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+
+		if (Input.touchCount > 0)
+		{
+			int iTouchNum = Input.touchCount;
+			for (int i = 0; i < iTouchNum; i++)
+			{
+				if (Input.GetTouch (i).phase == TouchPhase.Began)
+				{
+					Touch touch		=	Input.GetTouch (i);
+	
+					// The ray origin is a viewport point in the 0 to 1 range, not a world point,
+					// so it only hits colliders placed in that range.
+					Vector3 vec3	=	mCamera.ScreenToViewportPoint (touch.position);
+	
+					RaycastHit2D hit = Physics2D.Raycast (vec3, Vector2.zero);
+					
+					if (hit != false) {
+						Count_++;
+					}
+				}
+			}
+		}
+
+		CountLabel.text	=	Count_.ToString ();
+	}
+
+
+
+}
