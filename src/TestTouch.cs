@@ -27,9 +27,7 @@ public class TestTouch : MonoBehaviour
 				{
 					Touch touch		=	Input.GetTouch (i);
 	
-					// The ray origin is a viewport point in the 0 to 1 range, not a world point,
-					// so it only hits colliders placed in that range.
-					Vector3 vec3	=	mCamera.ScreenToViewportPoint (touch.position);
+					Vector3 vec3	=	mCamera.ScreenToWorldPoint (touch.position);
 	
 					RaycastHit2D hit = Physics2D.Raycast (vec3, Vector2.zero);
 					
