@@ -35,7 +35,7 @@ for (int i = 0; i < 10; i++) {
 /// </summary>
 public class GameScene
 {
-	public List<GameObject> mObjects = new List<GameObject> ();
+	private List<GameObject> mObjects = new List<GameObject> ();
 	public GameObject mController;
 	public csGameInfoController mInfo;
 	public csPlayGameController mPlay;
