@@ -57,7 +57,7 @@ public class csGameInfoController : MonoBehaviour
 	{
 		string[] tmpValues = { _mapName, _x, _y, ((int)mPlayTime).ToString () };
 		for (int i = 0; i < mSaveFields.Length; i++) {
-			PlayerPrefs.SetString ("SAVE_DATA_" + _index + "_" + mSaveFields [i], tmpValues [i]);
+			PlayerPrefs.SetString (SaveKey (_index, mSaveFields [i]), tmpValues [i]);
 		}
 	}
 
@@ -69,13 +69,18 @@ public class csGameInfoController : MonoBehaviour
 		List<Dictionary<string, string>> tmpList = new List<Dictionary<string, string>> ();
 		for (int i = 0; i < 10; i++) {
 			Dictionary<string, string> tmpData = new Dictionary<string, string> ();
-			if (PlayerPrefs.HasKey ("SAVE_DATA_" + i + "_NAME")) {
+			if (PlayerPrefs.HasKey (SaveKey (i.ToString (), "NAME"))) {
 				foreach (string tmpField in mSaveFields) {
-					tmpData.Add (tmpField, PlayerPrefs.GetString ("SAVE_DATA_" + i + "_" + tmpField));
+					tmpData.Add (tmpField, PlayerPrefs.GetString (SaveKey (i.ToString (), tmpField)));
 				}
 			}
 			tmpList.Add (tmpData);
 		}
 		return tmpList;
+	}
+
+	private static string SaveKey (string _index, string _field)
+	{
+		return "SAVE_DATA_" + _index + "_" + _field;
 	}
 }
