@@ -241,14 +241,11 @@ public class csSaveLoadController : csEventReceiver
 	{
 		int tmpCount = int.Parse (_count);
 		
-		double tmpDec = tmpCount % 3600;
 		int tmpHours = tmpCount / 3600;
-		int tmpMinutes = (int)tmpDec / 60;
+		int tmpMinutes = tmpCount % 3600 / 60;
 		int tmpSeconds = tmpCount % 60;
 
-		string tmpStr = string.Format("{0,2:00}:{1,2:00}:{2,2:00}", tmpHours, tmpMinutes, tmpSeconds);
-
-		return tmpStr;
+		return string.Format("{0,2:00}:{1,2:00}:{2,2:00}", tmpHours, tmpMinutes, tmpSeconds);
 	}
 
 	public void ClearItemList()
