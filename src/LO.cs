@@ -94,8 +94,7 @@ public class LO : MonoBehaviour
 		}
 
 		if (_instance.mContainer.ContainsKey (_key)) {
-			string strReturn = _instance.mContainer [_key];
-			return strReturn;
+			return _instance.mContainer [_key];
 		}
 
 		return string.Empty;
