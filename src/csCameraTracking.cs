@@ -36,8 +36,8 @@ public class csCameraTracking : MonoBehaviour
 			
 				// While changing target the camera moves at a fixed speed; otherwise it closes 10
 				// percent of the gap each frame.
-				Vector2 pos	=	Vector2.MoveTowards (new Vector3 (transform.position.x, transform.position.y), 
-		                                             new Vector3 (mTargetObject.transform.position.x, mTargetObject.transform.position.y), 
+				Vector2 pos	=	Vector2.MoveTowards (new Vector2 (transform.position.x, transform.position.y), 
+		                                             new Vector2 (mTargetObject.transform.position.x, mTargetObject.transform.position.y), 
 				                                     Time.deltaTime * mSpeed
 				                                     );
 				transform.position	=	new Vector3 (pos.x, pos.y, -10);
@@ -86,13 +86,11 @@ public class csCameraTracking : MonoBehaviour
 
 					// The fraction is deltaTime times speed; for example 0.016 times 1 moves about
 					// 1.6 percent of the remaining gap per frame.
-					float Size	=	Mathf.Lerp (
+					mCurrentCameraSize	=	Mathf.Lerp (
 					                                 	mCurrentCameraSize,
 					                                 	mMoveToSize,
 					                               		Time.deltaTime * mSizeSpeed
 					                                 	);
-
-					mCurrentCameraSize	=	Size;
 					mTargetCamera.orthographicSize	=	mCurrentCameraSize;
 				
 			}

@@ -247,7 +247,7 @@ namespace UnityEngine
 
 		public static implicit operator Vector3 (Vector2 _vector)
 		{
-			return new Vector3 (_vector.x, _vector.y);
+			return new Vector3 (_vector.x, _vector.y, 0);
 		}
 
 		public static implicit operator Vector2 (Vector3 _vector)
@@ -261,10 +261,6 @@ namespace UnityEngine
 		public float x;
 		public float y;
 		public float z;
-
-		public Vector3 (float _x, float _y) : this (_x, _y, 0)
-		{
-		}
 
 		public Vector3 (float _x, float _y, float _z)
 		{

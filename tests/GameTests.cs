@@ -65,7 +65,7 @@ public class GameTests
 		Screen.height = 960;
 		Camera tmpCamera = new GameObject ("Camera").AddComponent<Camera> ();
 		tmpCamera.transform.position = new Vector3 (10, 20, -10);
-		new GameObject ("Box").AddComponent<BoxCollider2D> ().transform.position = new Vector3 (12, 21);
+		new GameObject ("Box").AddComponent<BoxCollider2D> ().transform.position = new Vector3 (12, 21, 0);
 		TestTouch tmpTouch = new GameObject ("Touch").AddComponent<TestTouch> ();
 		tmpTouch.mCamera = tmpCamera;
 		tmpTouch.CountLabel = new GameObject ("CountLabel").AddComponent<UILabel> ();
@@ -146,7 +146,7 @@ public class GameTests
 	public void Camera_ChangeTarget_MovesAtItsSpeed_AndCallsBackOnceOnArrival ()
 	{
 		GameObject tmpTarget = new GameObject ("Target");
-		tmpTarget.transform.position = new Vector3 (3, 4);
+		tmpTarget.transform.position = new Vector3 (3, 4, 0);
 		csCameraTracking tmpTracking = NewCamera (null);
 		tmpTracking.ChangeTarget (tmpTarget, 10, mRecorder, "Arrived");
 
@@ -180,7 +180,7 @@ public class GameTests
 	public void Camera_FollowsJumpsAndShakes ()
 	{
 		GameObject tmpTarget = new GameObject ("Target");
-		tmpTarget.transform.position = new Vector3 (10, 0);
+		tmpTarget.transform.position = new Vector3 (10, 0, 0);
 		csCameraTracking tmpTracking = NewCamera (tmpTarget);
 		Assert.Equal ("default", tmpTracking.mAnimator.mTrigger);
 
