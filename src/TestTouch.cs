@@ -7,7 +7,7 @@ public class TestTouch : MonoBehaviour
 {
 	public UILabel	CountLabel;
 	public Camera	mCamera;
-	int Count_	=	0;
+	int mCount	=	0;
 	// Use this for initialization
 	void Start ()
 	{
@@ -32,13 +32,13 @@ public class TestTouch : MonoBehaviour
 					RaycastHit2D hit = Physics2D.Raycast (vec3, Vector2.zero);
 					
 					if (hit != false) {
-						Count_++;
+						mCount++;
 					}
 				}
 			}
 		}
 
-		CountLabel.text	=	Count_.ToString ();
+		CountLabel.text	=	mCount.ToString ();
 	}
 
 
